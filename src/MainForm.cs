@@ -866,7 +866,7 @@ namespace Autodesk.AutoCAD.Migrate
 				}
 				if(!targetNode.isRoot)
 				{
-					if(targetNode.dataType == AjaxEpDataType.eEpMainMenu 
+					if(targetNode.dataType == AjaxEpDataType.eEpMenuSection 
 						|| targetNode.dataType == AjaxEpDataType.eEpToolbarSection)
 					{
 						// Only main-menu and toolbar-section nodes can be renamed.
