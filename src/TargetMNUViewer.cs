@@ -251,9 +251,10 @@ namespace Autodesk.AutoCAD.Migrate
             TreeNode TargetParentNode = node.Parent;
 
             getDataFile(node.dataType).Replace(getDataFile(node.dataType), PrevNode.id, node.id);
+            int Index = node.Index;
             node.Remove();
 
-            TargetParentNode.Nodes.Insert(node.Index - 1, node);
+            TargetParentNode.Nodes.Insert(Index - 1, node);
             Tree.SelectedNode = node;
             SetChanged(true);
         }
@@ -270,9 +271,10 @@ namespace Autodesk.AutoCAD.Migrate
             TreeNode TargetParentNode = node.Parent;
 
             getDataFile(node.dataType).Replace(getDataFile(node.dataType), node.id, NextNode.id);
+            int Index = node.Index;
             node.Remove();
             
-            TargetParentNode.Nodes.Insert(node.Index + 1, node);
+            TargetParentNode.Nodes.Insert(Index + 1, node);
             Tree.SelectedNode = node;
             SetChanged(true);
         }
@@ -400,10 +402,11 @@ namespace Autodesk.AutoCAD.Migrate
             AjaxEpDataType DataType = AjaxEpDataType.eEpUnknownSection;
             if (TargetNode.type == AjaxEpStatus.eEpMenuLeaf
                 || TargetNode.type == AjaxEpStatus.eEpToolbarItem
-                || TargetNode.type == AjaxEpStatus.eEpAccelerator)
+                || TargetNode.type == AjaxEpStatus.eEpAccelerator
+                || TargetNode.type == AjaxEpStatus.eEpToolbarFlyout)
             {
-                // Leaf targets (menu items, toolbar buttons, shortcut keys) drop into their
-                // containing node instead.
+                // Leaf targets (menu items, toolbar buttons, flyouts, shortcut keys) drop into
+                // their containing node instead.
                 TargetNode = (MNUNode)TargetNode.Parent;
             }
             switch(TargetNode.type)

@@ -14,6 +14,8 @@ namespace EpCoreStub
 {
 	public class MnuFile : IAjaxEnvFile
 	{
+		// Byte for byte, so that a file's text in any 8-bit code page is written back as read.
+		private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 		private string fileName;
 		internal int lastHandle;
 		private readonly List<string> head = new List<string>();
@@ -66,7 +68,7 @@ namespace EpCoreStub
 			Item menu = null, toolbar = null;
 			Stack<Item> open = new Stack<Item>();
 			List<string> pending = new List<string>();   // comments and alias lines before the next item
-			foreach (string line in File.ReadAllLines(pName, Encoding.Default))
+			foreach (string line in File.ReadAllLines(pName, Latin1))
 			{
 				if (line.StartsWith("***"))
 				{
@@ -182,7 +184,7 @@ namespace EpCoreStub
 			toolbars.Write(lines);
 			keys.Write(lines);
 			lines.AddRange(others);
-			File.WriteAllLines(pName, lines, Encoding.Default);
+			File.WriteAllLines(pName, lines, Latin1);
 			fileName = pName;
 		}
 

@@ -60,6 +60,42 @@ namespace MTPorter.Tests
             return node;
         }
 
+        /// <summary>
+        /// Selects the node at path in viewer, as a click on it does.
+        /// </summary>
+        public static MNUNode Select(MNUViewer viewer, params string[] path)
+        {
+            MNUNode node = Node(viewer, path);
+            viewer.Tree.SelectedNode = node;
+            return node;
+        }
+
+        /// <summary>
+        /// The tree below node, a line an item: its text and kind, indented by depth.
+        /// </summary>
+        public static string Dump(TreeNode node, string indent = "")
+        {
+            return String.Concat(node.Nodes.Cast<MNUNode>().Select(n => indent + n.Text + " " + n.type + "\n" + Dump(n, indent + "  ")));
+        }
+
+        /// <summary>
+        /// Answers the next modal box, once it shows, as if the user had pressed the button.
+        /// </summary>
+        public static void Answer(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null)
+                {
+                    timer.Dispose();
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+        }
+
         public static string[] Texts(TreeNode node)
         {
             return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
