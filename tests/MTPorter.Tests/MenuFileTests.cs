@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MTPorter.Tests
@@ -10,7 +11,9 @@ namespace MTPorter.Tests
         {
             using (Program program = new Program())
             {
-                program.Source.OpenFile(program.Data("demo.mnu"));
+                program.Get<OpenFileDialog>("OpenMenuFileDialog").FileName = program.Data("demo.mnu");
+                Program.Answer(DialogResult.OK);
+                program.Click("OpenSourceMenuItem");
                 Assert.Equal("demo.mnu", program.Source.Tree.Nodes[0].Text);
                 Assert.Equal(
                     "Menus eEpMenuFile\n" +
@@ -35,6 +38,21 @@ namespace MTPorter.Tests
                     "  CONTROL+\"N\" eEpAccelerator\n" +
                     "  \"F1\" eEpAccelerator\n",
                     Program.Dump(program.Source.Tree.Nodes[0]));
+            }
+        }
+
+        [Fact]
+        public void OpenPrefersTheMnsBesideTheChosenFile()
+        {
+            using (Program program = new Program())
+            {
+                string chosen = program.Data("demo.mnu");
+                File.Copy(program.Data("target.mnu"), Path.ChangeExtension(chosen, ".mns"));
+                program.Get<OpenFileDialog>("OpenMenuFileDialog").FileName = chosen;
+                Program.Answer(DialogResult.OK);
+                program.Click("OpenTargetMenuItem");
+                Assert.Equal("demo.mns", program.Target.Tree.Nodes[0].Text);
+                Assert.Equal(new[] { "&Edit" }, Program.Texts(Program.Node(program.Target, "Menus")));
             }
         }
 

@@ -90,7 +90,14 @@ namespace MTPorter.Tests
                 if (box != null)
                 {
                     timer.Dispose();
-                    box.DialogResult = result;
+                    if (result == DialogResult.OK && box.AcceptButton != null)
+                    {
+                        box.AcceptButton.PerformClick();
+                    }
+                    else
+                    {
+                        box.DialogResult = result;
+                    }
                 }
             };
             timer.Start();
