@@ -2,6 +2,7 @@
 // (menus, toolbars or shortcut keys) and its items, as the program's IAjaxEnvSource.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.AutoCAD.Migrate;
 
 namespace EpCoreStub
@@ -150,7 +151,7 @@ namespace EpCoreStub
 				Item item = items[i];
 				int closesHere = i == items.Count - 1 ? closes : 0;
 				bool opens = item.Kind == AjaxEpStatus.eEpPopup && item.Children.Count > 0;
-				string markers = opens ? "->" : String.Concat(System.Linq.Enumerable.Repeat("<-", closesHere));
+				string markers = opens ? "->" : String.Concat(Enumerable.Repeat("<-", closesHere));
 				if (item.Header != null)
 				{
 					lines.Add(item.Header);
