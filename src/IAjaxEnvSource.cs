@@ -12,9 +12,9 @@ namespace Autodesk.AutoCAD.Migrate
 	public interface IAjaxEnvSource
 	{
 		/// <summary>
-		/// Each name is marshaled back as a BSTR.
+		/// Each name is marshaled back as a BSTR, in an array of len names.
 		/// </summary>
-		void GetColumns(int len, [MarshalAs(UnmanagedType.BStr)] out string[] pNames);
+		void GetColumns(int len, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.BStr, SizeParamIndex = 0)] out string[] pNames);
 
 		void Populate([In] IAjaxListSink pSink);
 

@@ -1056,6 +1056,7 @@ namespace Autodesk.AutoCAD.Migrate
 
 
 			String sEntry = GetSafeRegString(regKeyAutodeskRoot, "CurProd");	// "AutoCAD"
+			regKeyAutodeskRoot.Close();
 			if(sEntry == null)
 			{ // if we can't identify the current product, we have no real choice here.
 				return TryHardCodedPaths();
@@ -1070,6 +1071,7 @@ namespace Autodesk.AutoCAD.Migrate
 			}
 
 			sEntry = GetSafeRegString(regKeyAutodeskApp, "CurVer");	// "16.0"
+			regKeyAutodeskApp.Close();
 			if(sEntry == null)
 			{ // if we can't identify the current version, we have no real choice here.
 				return TryHardCodedPaths();
@@ -1091,6 +1093,7 @@ namespace Autodesk.AutoCAD.Migrate
 			}
 
 			sEntry = GetSafeRegString(regKeyProductLang, "CurVer");	// "ACAD-4101:409"
+			regKeyProductLang.Close();
 			if(sEntry == null)
 			{ // if we can't identify the current version, we have no real choice here.
 				return TryHardCodedPaths();
@@ -1105,6 +1108,7 @@ namespace Autodesk.AutoCAD.Migrate
 			}
 
 			sEntry = GetSafeRegString(regKeyProduct, "RoamableRootFolder");
+			regKeyProduct.Close();
 
 			if(sEntry == null)
 			{
@@ -1153,6 +1157,7 @@ namespace Autodesk.AutoCAD.Migrate
 			{
 
 				String[] asSubKeys = regKeyAutodeskApp.GetSubKeyNames();
+				regKeyAutodeskApp.Close();
 				foreach(String candidate in asSubKeys)
 				{
 					int iDash = candidate.IndexOf('-');
@@ -1166,6 +1171,7 @@ namespace Autodesk.AutoCAD.Migrate
 						// If the subkey fails to open, the key is null and GetSafeRegString
 						// returns null, so the candidate is skipped.
 						String sEntry = GetSafeRegString(regKeyProductLang, "RoamableRootFolder");
+						regKeyProductLang?.Close();
 						if(sEntry != null)
 						{
 							if(!sEntry.EndsWith("\\"))
@@ -1191,6 +1197,7 @@ namespace Autodesk.AutoCAD.Migrate
 			{
 
 				String[] asSubKeys = regKeyAutodeskApp.GetSubKeyNames();
+				regKeyAutodeskApp.Close();
 				foreach(String candidate in asSubKeys)
 				{
 					int iDash = candidate.IndexOf('-');
@@ -1200,6 +1207,7 @@ namespace Autodesk.AutoCAD.Migrate
 						// This candidate is a valid key/subfolder entry.
 						Microsoft.Win32.RegistryKey regKeyProductLang = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sTmp + "\\" + candidate);
 						String sEntry = GetSafeRegString(regKeyProductLang, "RoamableRootFolder");
+						regKeyProductLang?.Close();
 						if(sEntry != null)
 						{
 							if(!sEntry.EndsWith("\\"))

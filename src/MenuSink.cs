@@ -185,9 +185,12 @@ namespace Autodesk.AutoCAD.Migrate
 		public void	Update([In] Int32 updateHandle, [In] string text, [In] AjaxEpStatus ver)
 		{
 		}
+		/// <summary>
+		/// The item goes beside handleToInsertAfter, under that item's parent.
+		/// </summary>
 		public void	InsertItemAfter([In] Int32 handleToInsertAfter, [In] Int32 itemHandle, [In] string name, [In] AjaxEpStatus ver)
 		{
-			mTree.AddItem(handleToInsertAfter, itemHandle, name, FilterStatus(ver));
+			mTree.AddItem(((MNUNode)mTree.MapIdToNode[handleToInsertAfter]).parent_id, itemHandle, name, FilterStatus(ver));
 		}
 		public void	Delete([In] Int32 handleToDelete)
 		{

@@ -21,6 +21,7 @@ namespace Autodesk.AutoCAD.Migrate
             {
                 e.Graphics.DrawString(Text, Font, brush, ClientRectangle, sf);
             }
+            sf.Dispose();
         }
     }
 }

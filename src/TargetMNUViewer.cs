@@ -403,10 +403,10 @@ namespace Autodesk.AutoCAD.Migrate
             if (TargetNode.type == AjaxEpStatus.eEpMenuLeaf
                 || TargetNode.type == AjaxEpStatus.eEpToolbarItem
                 || TargetNode.type == AjaxEpStatus.eEpAccelerator
-                || TargetNode.type == AjaxEpStatus.eEpToolbarFlyout)
+                || (TargetNode.type == AjaxEpStatus.eEpToolbarFlyout && TargetNode.parent_id != ToolbarRootNode.id))
             {
-                // Leaf targets (menu items, toolbar buttons, flyouts, shortcut keys) drop into
-                // their containing node instead.
+                // Leaf targets (menu items, toolbar buttons, flyouts on a toolbar, shortcut keys)
+                // drop into their containing node instead.
                 TargetNode = (MNUNode)TargetNode.Parent;
             }
             switch(TargetNode.type)
@@ -435,6 +435,7 @@ namespace Autodesk.AutoCAD.Migrate
                     DataType = AjaxEpDataType.eEpMenuSection;
                     break;
                 case AjaxEpStatus.eEpToolbar:
+                case AjaxEpStatus.eEpToolbarFlyout:
                     eNewType = AjaxEpStatus.eEpChangedToolbar;
                     TargetParentId = TargetNode.id;
                     DataType = AjaxEpDataType.eEpToolbarSection;

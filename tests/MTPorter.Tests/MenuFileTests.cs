@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using Autodesk.AutoCAD.Migrate;
 using Xunit;
 
 namespace MTPorter.Tests
@@ -38,6 +39,11 @@ namespace MTPorter.Tests
                     "  CONTROL+\"N\" eEpAccelerator\n" +
                     "  \"F1\" eEpAccelerator\n",
                     Program.Dump(program.Source.Tree.Nodes[0]));
+
+                // An item the engine places after a sibling goes beside it.
+                MNUNode exit = Program.Node(program.Source, "Menus", "&File", "E&xit");
+                new MenuSink(program.Source).InsertItemAfter(exit.id, 100, "&Close", AjaxEpStatus.eEpChangedMenuLeaf);
+                Assert.Equal("&Close", Program.Node(program.Source, "Menus", "&File").LastNode.Text);
             }
         }
 
