@@ -68,17 +68,17 @@ namespace Autodesk.AutoCAD.Migrate
             // 
             // Title
             // 
-            ((System.Windows.Forms.Control)(this.Title)).Text = resources.GetString("Title.Text");
+            this.Title.Text = resources.GetString("Title.Text");
             // 
             // Tree
             // 
-            ((System.Windows.Forms.Control)(this.Tree)).AllowDrop = true;
-            ((System.Windows.Forms.Control)(this.Tree)).ContextMenu = this.TargetContextMenu;
+            this.Tree.AllowDrop = true;
+            this.Tree.ContextMenu = this.TargetContextMenu;
             this.Tree.LabelEdit = false;
-            ((System.Windows.Forms.Control)(this.Tree)).MouseDown += new System.Windows.Forms.MouseEventHandler(this.Tree_MouseDown);
-            ((System.Windows.Forms.Control)(this.Tree)).DragOver += new System.Windows.Forms.DragEventHandler(this.Tree_DragOver);
+            this.Tree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Tree_MouseDown);
+            this.Tree.DragOver += new System.Windows.Forms.DragEventHandler(this.Tree_DragOver);
             this.Tree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.Tree_AfterSelect);
-            ((System.Windows.Forms.Control)(this.Tree)).DragDrop += new System.Windows.Forms.DragEventHandler(this.Tree_DragDrop);
+            this.Tree.DragDrop += new System.Windows.Forms.DragEventHandler(this.Tree_DragDrop);
             this.Tree.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.Tree_AfterLabelEdit);
             // 
             // MNUViewerImageList
@@ -87,7 +87,7 @@ namespace Autodesk.AutoCAD.Migrate
             // 
             // TargetContextMenu
             // 
-            ((System.Windows.Forms.Menu)(this.TargetContextMenu)).MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.TargetContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.RenameMenuItem,
             this.RemoveMenuItem,
             this.MoveUpMenuItem,
@@ -592,7 +592,7 @@ namespace Autodesk.AutoCAD.Migrate
                         {
                             // The tree label is committed before the native data file is renamed.
                             e.Node.EndEdit(false);
-                            menuSink.getDataFile(SectionType).Rename(menuSink.getDataFile(SectionType), e.Label.ToString(), Id);
+                            menuSink.getDataFile(SectionType).Rename(menuSink.getDataFile(SectionType), e.Label, Id);
                             SetChanged(true);
                         }
                     }
