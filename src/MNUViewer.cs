@@ -176,25 +176,25 @@ namespace Autodesk.AutoCAD.Migrate
             // with the new ones.
             MapIdToNode.Clear();
 
-            // The root gets id -1 (MNURootNodeID.ROOT) and parent 0. The three groups below use -1
-            // as their parent and ids -2 to -4.
-            RootNode = new MNUNode(0, -1, MNUFileName, AjaxEpStatus.eEpRootFile);
+            // The root gets id MNURootNodeID.ROOT and parent 0. The three groups below use the
+            // root as their parent and ids ROOT_MENU to ROOT_ACCELERATOR.
+            RootNode = new MNUNode(0, (int)MNUNode.MNURootNodeID.ROOT, MNUFileName, AjaxEpStatus.eEpRootFile);
             Tree.Nodes.Add(RootNode);
 
             MapIdToNode.Add(RootNode.id, RootNode);
 
             // Add the default groups
-            MenuRootNode = new MNUNode(-1, (int)MNUNode.MNURootNodeID.ROOT_MENU, resources.GetString("Menus"), AjaxEpStatus.eEpMenuFile);
+            MenuRootNode = new MNUNode(RootNode.id, (int)MNUNode.MNURootNodeID.ROOT_MENU, resources.GetString("Menus"), AjaxEpStatus.eEpMenuFile);
             RootNode.Nodes.Add(MenuRootNode);
 
             MapIdToNode.Add(MenuRootNode.id, MenuRootNode);
 
-            ToolbarRootNode = new MNUNode(-1, (int)MNUNode.MNURootNodeID.ROOT_TOOLBAR, resources.GetString("Toolbars"), AjaxEpStatus.eEpRootToolbar);
+            ToolbarRootNode = new MNUNode(RootNode.id, (int)MNUNode.MNURootNodeID.ROOT_TOOLBAR, resources.GetString("Toolbars"), AjaxEpStatus.eEpRootToolbar);
             RootNode.Nodes.Add(ToolbarRootNode);
 
             MapIdToNode.Add(ToolbarRootNode.id, ToolbarRootNode);
 
-            AcceleratorRootNode = new MNUNode(-1, (int)MNUNode.MNURootNodeID.ROOT_ACCELERATOR, resources.GetString("Accelerators"), AjaxEpStatus.eEpRootAccelerator);
+            AcceleratorRootNode = new MNUNode(RootNode.id, (int)MNUNode.MNURootNodeID.ROOT_ACCELERATOR, resources.GetString("Accelerators"), AjaxEpStatus.eEpRootAccelerator);
             RootNode.Nodes.Add(AcceleratorRootNode);
 
             MapIdToNode.Add(AcceleratorRootNode.id, AcceleratorRootNode);
@@ -305,11 +305,8 @@ namespace Autodesk.AutoCAD.Migrate
         /// </summary>
         public bool CheckForDup(MNUNode p, string sName)
         {
-            IEnumerator en = p.Nodes.GetEnumerator();
-            while(en.MoveNext())
+            foreach (MNUNode n in p.Nodes)
             {
-                MNUNode n = (MNUNode)en.Current;
-
                 if (String.Compare(n.Text, sName, true) == 0)
                 {
                     return true;
@@ -333,16 +330,13 @@ namespace Autodesk.AutoCAD.Migrate
             if (CheckForDup(p, n.Text))
             {
                 String OldName = n.Text;
-                String NewName;
 
                 // Appends 1 to 999 until no sibling matches, e.g. "Draw" becomes "Draw1", or
                 // "Draw2" if "Draw1" is taken. If every suffix is taken, the name ends as
                 // "Draw999" even though it clashes.
                 for(int i = 1; i < 1000; i++)
                 {
-                    NewName = OldName + i.ToString();
-                    
-                    n.Text = NewName;
+                    n.Text = OldName + i;
 
                     if (!CheckForDup(p, n.Text))
                     {
