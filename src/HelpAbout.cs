@@ -42,16 +42,14 @@ namespace Autodesk.AutoCAD.Migrate
 		}
         public void setVersionInfo()
         {
-            string[] aboutText = new string[tbAbout.Lines.Length];
-            aboutText = tbAbout.Lines;
+            string[] aboutText = tbAbout.Lines;
 
-            string versionMajor, versionMinor, versionBuild, versionRevision, versionDots;
+            string versionMajor, versionMinor, versionBuild, versionRevision;
             versionMajor = Assembly.GetEntryAssembly().GetName().Version.Major.ToString();
             versionMinor = Assembly.GetEntryAssembly().GetName().Version.Minor.ToString();
             versionBuild = Assembly.GetEntryAssembly().GetName().Version.Build.ToString();
             versionRevision = Assembly.GetEntryAssembly().GetName().Version.Revision.ToString();
-            versionDots = ".";
-            aboutText[1] = aboutText[1] + versionMajor + versionDots + versionMinor + versionDots + versionBuild + versionDots + versionRevision;
+            aboutText[1] = aboutText[1] + versionMajor + "." + versionMinor + "." + versionBuild + "." + versionRevision;
             
             // Lines returns a copy, so the edited array must be assigned back for the text box to
             // show the change.

@@ -1138,7 +1138,7 @@ namespace Autodesk.AutoCAD.Migrate
 			}
 
 			return TryHardCodedPaths();
-		}// ENDIF: FindInstalledProduct()
+		} // FindInstalledProduct()
 
 		/// <summary>
 		/// This searches AutoCAD first, then AutoCAD LT, at the fixed versions. The first matching
@@ -1225,7 +1225,7 @@ namespace Autodesk.AutoCAD.Migrate
 			}
 
 			return sFullAcApp;
-		}// ENDIF: TryHardCodedPaths()
+		} // TryHardCodedPaths()
 
 		/// <summary>
 		/// This returns null for a null key or a missing value. Other value kinds come back through
